@@ -67,6 +67,12 @@ public class ButtonClick : MonoBehaviour
 						Time.timeScale = 0;
 						AudioListener.pause = true;
 					}
+				else if (name == "Bomb" || name == "Voltage" || name == "Train" || name == "Guillotine")
+		{
+						// The menu's mode buttons: each loads the scene game_ plus its lowercased name.
+						MusicMenu.Instance.Stop();
+						Application.LoadLevel ("game_" + name.ToLower());
+				}
 	}
 	
 	void exitToMenu(){
