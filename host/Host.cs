@@ -8,6 +8,10 @@ using UnityEngine;
 public static class Host
 {
 	const float FrameSeconds = 1f / 60f;
+	/// <summary>
+	/// The object that the finger went down on: NGUI sends it the release, collider or not.
+	/// </summary>
+	static GameObject pressed;
 
 	static int Main (string[] args)
 	{
@@ -28,6 +32,7 @@ public static class Host
 	public static void Boot (SystemLanguage language)
 	{
 		Player.Reset();
+		pressed = null;
 		Application.systemLanguage = language;
 		Player.buildScene = Scenes.Build;
 	}
@@ -60,13 +65,22 @@ public static class Host
 		float seconds;
 		switch (words[0]) {
 		case "press":
-		case "release":
 			FingerDetector target = (FingerDetector)UnityEngine.Object.FindObjectOfType(typeof(FingerDetector));
 			if (target == null) {
 				Console.WriteLine("no target in this scene");
 			}
+			else if (Touch(target.gameObject, "OnPress", true)) {
+				pressed = target.gameObject;
+			}
+			break;
+		case "release":
+			GameObject lifted = pressed;
+			pressed = null;
+			if (lifted == null) {
+				Console.WriteLine("the finger is not down on the target");
+			}
 			else {
-				Touch(target.gameObject, "OnPress", words[0] == "press");
+				Player.Frame(FrameSeconds, KeyCode.None, () => lifted.SendMessage("OnPress", false));
 			}
 			break;
 		case "click":
@@ -123,14 +137,15 @@ public static class Host
 	/// A touch reaches an object only while its collider is on, as NGUI delivers it, in the frame
 	/// that it comes in.
 	/// </summary>
-	static void Touch (GameObject touched, string message, object value)
+	static bool Touch (GameObject touched, string message, object value)
 	{
 		Collider collider = touched.GetComponent<Collider>();
 		if (collider == null || !collider.enabled) {
 			Console.WriteLine(touched.name + " takes no touch now");
-			return;
+			return false;
 		}
 		Player.Frame(FrameSeconds, KeyCode.None, () => touched.SendMessage(message, value));
+		return true;
 	}
 
 	static string LabelText (string name)
