@@ -71,6 +71,12 @@ public class GameTests : IDisposable
 		return GameObject.Find(panel).transform.localPosition.y <= 100f;
 	}
 
+	static void AssertPaused (bool paused)
+	{
+		Assert.Equal(paused ? 0f : 1f, Time.timeScale);
+		Assert.Equal(paused, InView("Pause"));
+	}
+
 	[Fact]
 	public void BombRoundWonScoresAndSavesTheBestAndTheNextRoundAdds ()
 	{
@@ -126,18 +132,14 @@ public class GameTests : IDisposable
 	public void PauseButtonAndEscapePauseAndResumeAndEscapeLeavesTheLosePanel ()
 	{
 		Play("click Bomb\nclick PauseBut");
-		Assert.Equal(0f, Time.timeScale);
-		Assert.True(InView("Pause"));
+		AssertPaused(true);
 		Then("click No");
-		Assert.Equal(1f, Time.timeScale);
-		Assert.False(InView("Pause"));
+		AssertPaused(false);
 
 		Then("escape");
-		Assert.Equal(0f, Time.timeScale);
-		Assert.True(InView("Pause"));
+		AssertPaused(true);
 		Then("escape");
-		Assert.Equal(1f, Time.timeScale);
-		Assert.False(InView("Pause"));
+		AssertPaused(false);
 
 		Then("press\nuntil Result BOOM\nwait 1\nrelease\nescape");
 		Assert.Equal("menu", Application.loadedLevelName);

@@ -41,7 +41,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Destroy (Object obj)
 		{
-			GameObject go = (obj as GameObject) ?? ((Component)obj).gameObject;
+			GameObject go = (GameObject)obj;
 			go.destroyed = true;
 			Player.objects.Remove(go);
 		}

@@ -51,7 +51,6 @@ namespace UnityEngine
 			Time.timeScale = 1f;
 			AudioListener.pause = false;
 			Application.loadedLevelName = null;
-			Application.systemLanguage = SystemLanguage.English;
 		}
 
 		/// <summary>
