@@ -833,6 +833,8 @@ public class FingerDetector : MonoBehaviour {
 		loaded = false;
 		GameObject.Find("PauseBut").GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 1f);
 		paused = false;
+		Time.timeScale = 1f;
+		AudioListener.pause = false;
 		GameObject.Find("YouLose").transform.localPosition = new Vector3(0f, 1000f, 0f);
 		GameObject.Find("Pause").transform.localPosition = new Vector3(0f, 700f, 0f);
 		GameObject.Find("PauseBut").GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 1f);

@@ -264,7 +264,7 @@ public class Words : MonoBehaviour {
 			circuit = "電気回路";
 			train = "列車";
 			guillotine = "ギロチン";
-			back = "モードを選択";
+			back = "戻る";
 			selectmode = "選択モード";
 			skip = "タップでスキップすることができる。";
 		} else if (language == SystemLanguage.Russian) {

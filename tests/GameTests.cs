@@ -143,6 +143,11 @@ public class GameTests : IDisposable
 
 		Then("press\nuntil Result BOOM\nwait 1\nrelease\nescape");
 		Assert.Equal("menu", Application.loadedLevelName);
+
+		Play("click Bomb\nescape\npress\nrelease\nescape");
+		Assert.Equal("menu", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]
@@ -175,6 +180,9 @@ public class GameTests : IDisposable
 
 		Play("", SystemLanguage.German);
 		Assert.Equal(new[] { "Bombe", "Circuit", "Zug", "Guillotine", "Zurück", "Auswahlmodus" }, labels.Select(Label));
+
+		Play("", SystemLanguage.Japanese);
+		Assert.Equal("戻る", Label("BackLabel"));
 		Assert.NotEqual(GameObject.Find("SSSSS").GetComponent<UILabel>().trueTypeFont, GameObject.Find("BombLabel").GetComponent<UILabel>().trueTypeFont);
 
 		Play("", SystemLanguage.Russian);
