@@ -180,10 +180,10 @@ public class GameTests : IDisposable
 
 		Play("", SystemLanguage.German);
 		Assert.Equal(new[] { "Bombe", "Circuit", "Zug", "Guillotine", "Zurück", "Auswahlmodus" }, labels.Select(Label));
+		Assert.NotEqual(GameObject.Find("SSSSS").GetComponent<UILabel>().trueTypeFont, GameObject.Find("BombLabel").GetComponent<UILabel>().trueTypeFont);
 
 		Play("", SystemLanguage.Japanese);
 		Assert.Equal("戻る", Label("BackLabel"));
-		Assert.NotEqual(GameObject.Find("SSSSS").GetComponent<UILabel>().trueTypeFont, GameObject.Find("BombLabel").GetComponent<UILabel>().trueTypeFont);
 
 		Play("", SystemLanguage.Russian);
 		Assert.Equal("Бомба", Label("BombLabel"));
