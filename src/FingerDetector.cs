@@ -386,8 +386,8 @@ public class FingerDetector : MonoBehaviour {
 			}
 			else{
 				if (cool_words == true){
-					int dd = Random.Range(1, 8);
-					switch (dd){
+					int praise = Random.Range(1, 8);
+					switch (praise){
 					case 1: 
 						result.text = "not bad";
 						break;
@@ -475,8 +475,8 @@ public class FingerDetector : MonoBehaviour {
 			}
 			else{
 				if (cool_words == true){
-					int dd = Random.Range(1, 8);
-					switch (dd){
+					int praise = Random.Range(1, 8);
+					switch (praise){
 					case 1: 
 						result.text = "not bad";
 						break;
@@ -561,8 +561,8 @@ public class FingerDetector : MonoBehaviour {
 			}
 			else{
 				if (cool_words == true){
-					int dd = Random.Range(1, 8);
-					switch (dd){
+					int praise = Random.Range(1, 8);
+					switch (praise){
 					case 1: 
 						result.text = "not bad";
 						break;
@@ -646,8 +646,8 @@ public class FingerDetector : MonoBehaviour {
 			}
 			else{
 				if (cool_words == true){
-					int dd = Random.Range(1, 8);
-					switch (dd){
+					int praise = Random.Range(1, 8);
+					switch (praise){
 					case 1: 
 						result.text = "not bad";
 						break;

@@ -298,13 +298,13 @@ public class Words : MonoBehaviour {
 				// Six menu labels take the font of the "SSSSS" label. GameObject.Find sees only
 				// active objects, so a missing, renamed or inactive one returns null and this
 				// throws.
-				UILabel ear = GameObject.Find("SSSSS").GetComponent<UILabel>();
-				GameObject.Find("BackLabel").GetComponent<UILabel> ().trueTypeFont = ear.trueTypeFont;
-				GameObject.Find("GuillotineLabel").GetComponent<UILabel> ().trueTypeFont = ear.trueTypeFont;
-				GameObject.Find("BombLabel").GetComponent<UILabel> ().trueTypeFont = ear.trueTypeFont;
-				GameObject.Find("TrainLabel").GetComponent<UILabel> ().trueTypeFont = ear.trueTypeFont;
-				GameObject.Find("VoltageLabel").GetComponent<UILabel> ().trueTypeFont = ear.trueTypeFont;
-				GameObject.Find("ModeLabel").GetComponent<UILabel> ().trueTypeFont = ear.trueTypeFont;
+				UILabel fontLabel = GameObject.Find("SSSSS").GetComponent<UILabel>();
+				GameObject.Find("BackLabel").GetComponent<UILabel> ().trueTypeFont = fontLabel.trueTypeFont;
+				GameObject.Find("GuillotineLabel").GetComponent<UILabel> ().trueTypeFont = fontLabel.trueTypeFont;
+				GameObject.Find("BombLabel").GetComponent<UILabel> ().trueTypeFont = fontLabel.trueTypeFont;
+				GameObject.Find("TrainLabel").GetComponent<UILabel> ().trueTypeFont = fontLabel.trueTypeFont;
+				GameObject.Find("VoltageLabel").GetComponent<UILabel> ().trueTypeFont = fontLabel.trueTypeFont;
+				GameObject.Find("ModeLabel").GetComponent<UILabel> ().trueTypeFont = fontLabel.trueTypeFont;
 			}
 		}
 	}
