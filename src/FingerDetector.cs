@@ -374,8 +374,7 @@ public class FingerDetector : MonoBehaviour {
 			diode.color = new Color(1f, 0f, 0f, 1);
 			// WaitForSeconds runs on scaled time, so speeding time up shortens the real reaction
 			// window. With a scale of 1.2, the 0.35 s wait takes about 0.29 s.
-			float scale = Random.Range(1f, 1.2f);
-			Time.timeScale = scale;
+			Time.timeScale = Random.Range(1f, 1.2f);
 			yield return new WaitForSeconds(0.35f);
 			Time.timeScale = 1f;
 			// Still held after the window means the player reacted too late, and the round is
@@ -463,8 +462,7 @@ public class FingerDetector : MonoBehaviour {
 			SoundBomb.instance.playEnded();
 			diode.color = new Color(1f, 0f, 0f, 1);
 			// A scale of 0.8 to 1.2 puts the 0.3 s window at roughly 0.25 to 0.375 s of real time.
-			float scale = Random.Range(0.8f, 1.2f);
-			Time.timeScale = scale;
+			Time.timeScale = Random.Range(0.8f, 1.2f);
 			GameObject.Find("BSwitcher").animation.Play("SwitchOnOff");
 			yield return new WaitForSeconds(0.3f);
 			Time.timeScale = 1f;
@@ -550,8 +548,7 @@ public class FingerDetector : MonoBehaviour {
 			// This wait runs at normal speed. Only the following 0.47 s is sped up, so that window
 			// lasts about 0.31 to 0.47 s.
 			yield return new WaitForSeconds(0.35f);
-			float scale = Random.Range(1f, 1.5f);
-			Time.timeScale = scale;
+			Time.timeScale = Random.Range(1f, 1.5f);
 			GameObject.Find("Train").animation.Play("TrainGo");
 			yield return new WaitForSeconds(0.47f);
 			Time.timeScale = 1f;
@@ -631,8 +628,7 @@ public class FingerDetector : MonoBehaviour {
 			result.text = "800 V";
 			SoundBomb.instance.playEnded();
 			diode.color = new Color(1f, 0f, 0f, 1);
-			float scale = Random.Range(1f, 1.2f);
-			Time.timeScale = scale;
+			Time.timeScale = Random.Range(1f, 1.2f);
 			// The blade's 0.4 s drop matches the wait below, so the blade reaches the bottom just
 			// as the release window closes.
 			LeanTween.moveLocalY(blade.gameObject, -185f, 0.4f).setEase(LeanTweenType.easeInSine);
@@ -745,7 +741,6 @@ public class FingerDetector : MonoBehaviour {
 	}
 
 	IEnumerator guillotineSlice(){
-		float delay = 0.06f;
 		SoundBomb.instance.playScream();
 		youlose.transform.localPosition = new Vector3(0f, -207f, 0f);
 		GameObject.Find("PauseBut").GetComponent<UISprite>().color = new Color(1f, 1f, 1f, 0f);
@@ -753,30 +748,25 @@ public class FingerDetector : MonoBehaviour {
 	}
 	
 	IEnumerator digitGeneratorBomb() {
-		int d;
 		// Color(255, 0, 0, 255) divided by 255 is opaque red (1, 0, 0, 1), the colour the timer
 		// sets when the signal fires. The digits keep changing until then or until the round is
 		// cancelled.
 		while (diode.color != new Color(255f, 0, 0, 255f)/255f && cancel == false){
 			// Range(11111, 100000) excludes the top value, so the label always shows five digits.
-			d = Random.Range(11111, 100000);
-			result.text = d.ToString();
+			result.text = Random.Range(11111, 100000).ToString();
 			yield return new WaitForSeconds(0.2f);
 		}
 	}
 	
 	IEnumerator electricityGenerator() {
-		float d;
 		// Flickers while the finger is held and no signal has fired. It then keeps flickering for
 		// 20 more steps (about 1 s) before clearing the shadow and resetting the diode and cancel.
 		while (diode.color != new Color(255f, 0, 0, 255f)/255f && isPressed == true){
-			d = Random.Range(0.3f, 0.6f);
-			shadow.color = new Color(0f, 0f, 0f, d);
+			shadow.color = new Color(0f, 0f, 0f, Random.Range(0.3f, 0.6f));
 			yield return new WaitForSeconds(0.05f);
 		}
 		for (int i = 0; i < 20; i++){
-			d = Random.Range(0.3f, 0.6f);
-			shadow.color = new Color(0f, 0f, 0f, d);
+			shadow.color = new Color(0f, 0f, 0f, Random.Range(0.3f, 0.6f));
 			yield return new WaitForSeconds(0.05f);
 		}
 		shadow.color = new Color(0f, 0f, 0f, 0f);
