@@ -89,7 +89,7 @@ public class FingerDetector : MonoBehaviour {
 		result = GameObject.Find("Result").GetComponent<UILabel>();
 		// Random praise words are shown only when the system language is not Chinese, Korean or
 		// Japanese. Otherwise the result label keeps its signal text.
-		cool_words = (Application.systemLanguage != SystemLanguage.Chinese && Application.systemLanguage != SystemLanguage.Korean && Application.systemLanguage != SystemLanguage.Japanese)? true: false;
+		cool_words = Application.systemLanguage != SystemLanguage.Chinese && Application.systemLanguage != SystemLanguage.Korean && Application.systemLanguage != SystemLanguage.Japanese;
 		loadLabelsBomb();
 	}
 	
@@ -99,7 +99,7 @@ public class FingerDetector : MonoBehaviour {
 		eshock = GameObject.Find("ElectricShock").GetComponent<UISprite>();
 		wire = GameObject.Find("Wire").GetComponent<UITexture>();
 		result = GameObject.Find("Result").GetComponent<UILabel>();
-		cool_words = (Application.systemLanguage != SystemLanguage.Chinese && Application.systemLanguage != SystemLanguage.Korean && Application.systemLanguage != SystemLanguage.Japanese)? true: false;
+		cool_words = Application.systemLanguage != SystemLanguage.Chinese && Application.systemLanguage != SystemLanguage.Korean && Application.systemLanguage != SystemLanguage.Japanese;
 		loadLabelsVoltage();
 	}
 	
@@ -107,7 +107,7 @@ public class FingerDetector : MonoBehaviour {
 		blood = GameObject.Find("Blood").GetComponent<UITexture>();
 		result = GameObject.Find("Result").GetComponent<UILabel>();
 		rails =  GameObject.Find("Rails").GetComponent<UITexture>();
-		cool_words = (Application.systemLanguage != SystemLanguage.Chinese && Application.systemLanguage != SystemLanguage.Korean && Application.systemLanguage != SystemLanguage.Japanese)? true: false;
+		cool_words = Application.systemLanguage != SystemLanguage.Chinese && Application.systemLanguage != SystemLanguage.Korean && Application.systemLanguage != SystemLanguage.Japanese;
 		loadLabelsTrain();
 	}
 	
@@ -115,11 +115,11 @@ public class FingerDetector : MonoBehaviour {
 		traktor = GameObject.Find("Traktor");
 		// Starts TraktorMove at a random point between 0 and 35 seconds, so the background does
 		// not begin in the same pose each time.
-		traktor.gameObject.animation["TraktorMove"].time = Random.Range(0f, 35f);
+		traktor.animation["TraktorMove"].time = Random.Range(0f, 35f);
 		blade = GameObject.Find("Blade");
 		wire = GameObject.Find("Wire").GetComponent<UITexture>();
 		result = GameObject.Find("Result").GetComponent<UILabel>();
-		cool_words = (Application.systemLanguage != SystemLanguage.Chinese && Application.systemLanguage != SystemLanguage.Korean && Application.systemLanguage != SystemLanguage.Japanese)? true: false;
+		cool_words = Application.systemLanguage != SystemLanguage.Chinese && Application.systemLanguage != SystemLanguage.Korean && Application.systemLanguage != SystemLanguage.Japanese;
 		loadLabelsGuillotine();
 	}
 	
@@ -631,7 +631,7 @@ public class FingerDetector : MonoBehaviour {
 			Time.timeScale = Random.Range(1f, 1.2f);
 			// The blade's 0.4 s drop matches the wait below, so the blade reaches the bottom just
 			// as the release window closes.
-			LeanTween.moveLocalY(blade.gameObject, -185f, 0.4f).setEase(LeanTweenType.easeInSine);
+			LeanTween.moveLocalY(blade, -185f, 0.4f).setEase(LeanTweenType.easeInSine);
 			yield return new WaitForSeconds(0.4f);
 			Time.timeScale = 1f;
 			StartCoroutine(Shake());
@@ -680,7 +680,7 @@ public class FingerDetector : MonoBehaviour {
 				cancel = false;
 				// After a 0.5 s delay the blade returns to the top over 1.5 s, ready for the next
 				// round.
-				LeanTween.moveLocalY(blade.gameObject, 175f, 1.5f).setDelay(0.5f);
+				LeanTween.moveLocalY(blade, 175f, 1.5f).setDelay(0.5f);
 				yield return new WaitForSeconds(0.8f);
 				if (counter.animation.isPlaying == false){
 					SoundBomb.instance.playExcellent();
@@ -748,10 +748,9 @@ public class FingerDetector : MonoBehaviour {
 	}
 	
 	IEnumerator digitGeneratorBomb() {
-		// Color(255, 0, 0, 255) divided by 255 is opaque red (1, 0, 0, 1), the colour the timer
-		// sets when the signal fires. The digits keep changing until then or until the round is
-		// cancelled.
-		while (diode.color != new Color(255f, 0, 0, 255f)/255f && cancel == false){
+		// Opaque red is the colour the timer sets when the signal fires. The digits keep changing
+		// until then or until the round is cancelled.
+		while (diode.color != Color.red && cancel == false){
 			// Range(11111, 100000) excludes the top value, so the label always shows five digits.
 			result.text = Random.Range(11111, 100000).ToString();
 			yield return new WaitForSeconds(0.2f);
@@ -761,7 +760,7 @@ public class FingerDetector : MonoBehaviour {
 	IEnumerator electricityGenerator() {
 		// Flickers while the finger is held and no signal has fired. It then keeps flickering for
 		// 20 more steps (about 1 s) before clearing the shadow and resetting the diode and cancel.
-		while (diode.color != new Color(255f, 0, 0, 255f)/255f && isPressed == true){
+		while (diode.color != Color.red && isPressed == true){
 			shadow.color = new Color(0f, 0f, 0f, Random.Range(0.3f, 0.6f));
 			yield return new WaitForSeconds(0.05f);
 		}
@@ -782,7 +781,7 @@ public class FingerDetector : MonoBehaviour {
 	IEnumerator flash(){
 		UISprite flash = GameObject.Find("Flash").GetComponent<UISprite>();
 		SoundBomb.instance.playFlash();
-		flash.color = new Color(1f, 1f, 1f, 255f/255f);
+		flash.color = new Color(1f, 1f, 1f, 1f);
 		yield return new WaitForSeconds(0.7f);
 		// Fades the flash from full to clear in 71 steps of 0.03 s, about 2.1 s.
 		for (int i = 70; i > -1; i--){

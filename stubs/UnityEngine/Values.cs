@@ -28,10 +28,7 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public static Color operator / (Color c, float d)
-		{
-			return new Color(c.r / d, c.g / d, c.b / d, c.a / d);
-		}
+		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
 
 		public static bool operator == (Color x, Color y)
 		{
